@@ -680,7 +680,7 @@ namespace ScreenShotassistant
         {
             path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
             // The save dialog first opens in the user's Pictures folder.
-            saveFileDialog1.FileName = path;
+            saveFileDialog1.InitialDirectory = path;
             timer1.Enabled = true;
             // The form starts invisible, and timer1 raises opacity by 0.05 every 10 ms, reaching
             // full opacity after about 20 ticks.
@@ -726,11 +726,11 @@ namespace ScreenShotassistant
             if (rec)
             {
                 // Parenting the preview label to pictureBox1 makes its Location use image pixels,
-                // since the AutoSize box matches the image 1:1. Like the crop, the preview grows
-                // from (rx1, ry1) by absolute distances.
+                // since the AutoSize box matches the image 1:1. Like the crop, the preview spans
+                // from the smaller x and y of the two corners by absolute distances.
                 this.recl.Parent = pictureBox1;
                 this.recl.Visible = true;
-                this.recl.Location = new Point(rx1, ry1);
+                this.recl.Location = new Point(Math.Min(rx1, x), Math.Min(ry1, y));
                 this.recl.Width = ((x > rx1) ? (x - rx1) : (rx1 - x));
                 this.recl.Height = ((y > ry1) ? (y - ry1) : (ry1 - y));
             }
@@ -772,6 +772,7 @@ namespace ScreenShotassistant
             {
                 Bitmap btp = new Bitmap(pictureBox1.Image,(int)numericUpDown1.Value,(int)numericUpDown2.Value);
                 pictureBox1.Image = btp;
+                this.pictureBox2.Image = pictureBox1.Image;
             }
             else
             {
@@ -1109,10 +1110,9 @@ namespace ScreenShotassistant
                 full = new Bitmap(rw, rh);
                 gs = Graphics.FromImage(full);
                 gs.Clear(this.BackColor);
-                // The rectangle is anchored at the first corner and extends right and down by the
-                // absolute distances. A second corner above or left of the first still yields a
-                // region grown right and down from the first.
-                rec = new Rectangle(rx1, ry1, rw, rh);
+                // The rectangle is anchored at the smaller x and y of the two corners and extends
+                // right and down by the absolute distances, so either corner order marks it.
+                rec = new Rectangle(Math.Min(rx1, rx2), Math.Min(ry1, ry2), rw, rh);
                 gs.DrawImage(tu, new Rectangle(0, 0, full.Width, full.Height), rec, GraphicsUnit.Pixel);
                 this.pictureBox1.Image = full;
                 this.pictureBox2.Image = pictureBox1.Image;

@@ -31,11 +31,12 @@ namespace ScreenShotassistant.Tests
         public static Form1 RunMain(Action<Form1> whenShown)
         {
             Form1 form = null;
+            bool acted = false;
             var deadline = Stopwatch.StartNew();
             var timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                form = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                form = Application.OpenForms.OfType<Form1>().FirstOrDefault() ?? form;
                 if (form == null)
                     return;
                 if (deadline.Elapsed > TimeSpan.FromSeconds(10))
@@ -43,9 +44,9 @@ namespace ScreenShotassistant.Tests
                     timer.Stop();
                     form.Close();
                 }
-                else if (form.Visible && form.Opacity >= 1)
+                else if (!acted && form.Visible && form.Opacity >= 1)
                 {
-                    timer.Stop();
+                    acted = true;
                     whenShown(form);
                 }
             };
@@ -172,7 +173,7 @@ namespace ScreenShotassistant.Tests
             System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
 
         /// <summary>A width × height bitmap with pixel(x, y) = pixel(x, y) of the function.</summary>
-        public static Bitmap Image(int width, int height, Func<int, int, Color> pixel)
+        public static Bitmap Pixels(int width, int height, Func<int, int, Color> pixel)
         {
             var image = new Bitmap(width, height);
             for (int x = 0; x < width; x++)
@@ -182,5 +183,19 @@ namespace ScreenShotassistant.Tests
         }
 
         public static Color Gray(int v) => Color.FromArgb(v, v, v);
+
+        public static void SamePixels(Image expected, Image actual)
+        {
+            var a = new Bitmap(expected);
+            var b = new Bitmap(actual);
+            Assert.Equal(a.Size, b.Size);
+            for (int x = 0; x < a.Width; x++)
+                for (int y = 0; y < a.Height; y++)
+                    Assert.Equal(a.GetPixel(x, y).ToArgb(), b.GetPixel(x, y).ToArgb());
+        }
+
+        /// <summary>Presses the dialog's button that shows text.</summary>
+        public static void PressButton(Form dialog, string text) =>
+            Descendants(dialog).OfType<Button>().First(b => b.Text == text).PerformClick();
     }
 }

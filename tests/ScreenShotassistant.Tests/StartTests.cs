@@ -25,5 +25,13 @@ namespace ScreenShotassistant.Tests
             Assert.NotNull(form.Icon);
             Assert.NotNull(form.BackgroundImage);
         }
+
+        [Fact]
+        public void ExitClosesTheWindow()
+        {
+            Form1 form = Harness.RunMain(f => f.Press("menuItem18"));
+
+            Assert.True(form.IsDisposed);
+        }
     }
 }
