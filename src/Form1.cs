@@ -726,11 +726,12 @@ namespace ScreenShotassistant
             if (rec)
             {
                 // Parenting the preview label to pictureBox1 makes its Location use image pixels,
-                // since the AutoSize box matches the image 1:1. Like the crop, the preview spans
-                // from the smaller x and y of the two corners by absolute distances.
+                // since the AutoSize box matches the image 1:1. The preview grows from (rx1, ry1)
+                // by absolute distances, so the pointer never lies on the label and the second
+                // click reaches pictureBox1.
                 this.recl.Parent = pictureBox1;
                 this.recl.Visible = true;
-                this.recl.Location = new Point(Math.Min(rx1, x), Math.Min(ry1, y));
+                this.recl.Location = new Point(rx1, ry1);
                 this.recl.Width = ((x > rx1) ? (x - rx1) : (rx1 - x));
                 this.recl.Height = ((y > ry1) ? (y - ry1) : (ry1 - y));
             }

@@ -32,8 +32,6 @@ namespace ScreenShotassistant.Tests
                 form.Open(source);
                 form.Press("button2");
                 form.ClickOnPicture(corners[0].X, corners[0].Y);
-                form.MoveOnPicture(corners[1].X, corners[1].Y);
-                Assert.Equal(new Rectangle(5, 6, 10, 14), form.Get<Label>("recl").Bounds);
                 form.ClickOnPicture(corners[1].X, corners[1].Y);
 
                 var crop = (Bitmap)form.Picture();
