@@ -63,7 +63,7 @@ namespace ScreenShotassistant
             // 
             label2.Location = new Point(92, 60);
             label2.Name = "label2";
-            label2.Size = new Size(100, 12);
+            label2.Size = new Size(100, 16);
             label2.TabIndex = 2;
             label2.TextAlign = ContentAlignment.TopCenter;
             // 
@@ -71,7 +71,7 @@ namespace ScreenShotassistant
             // 
             label3.Location = new Point(222, 60);
             label3.Name = "label3";
-            label3.Size = new Size(48, 12);
+            label3.Size = new Size(48, 16);
             label3.TabIndex = 3;
             label3.TextAlign = ContentAlignment.TopRight;
             // 
