@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -62,7 +61,7 @@ namespace ScreenShotassistant.Tests
 
             // Mono's X11 clipboard takes the image but hands no image back, to this process or
             // another, so the test can see only the confirming message.
-            var answered = Harness.Answer(d => Harness.Descendants(d).OfType<Button>().Single().PerformClick());
+            var answered = Harness.Answer(d => Harness.PressButton(d, "OK"));
             form.Press("button3");
             answered();
             form.Close();

@@ -95,7 +95,7 @@ namespace ScreenShotassistant.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 
         /// <summary>Processes window messages until done holds.</summary>
-        public static void Pump(Func<bool> done, int seconds = 10)
+        public static void Pump(Func<bool> done)
         {
             var clock = Stopwatch.StartNew();
             while (!done())
@@ -107,7 +107,7 @@ namespace ScreenShotassistant.Tests
                     uiError = null;
                     ExceptionDispatchInfo.Capture(error).Throw();
                 }
-                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(seconds), "timed out");
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(10), "timed out");
                 System.Threading.Thread.Sleep(5);
             }
         }
