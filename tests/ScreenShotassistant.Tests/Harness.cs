@@ -152,6 +152,17 @@ namespace ScreenShotassistant.Tests
         public static void ChooseFile(Form dialog, string path)
         {
             var controls = Descendants(dialog).ToList();
+            // Mono's file dialog makes thumbnails of the listed pictures on a thread that holds a
+            // lock while it waits for the dialog's thread, and closing the dialog takes that lock
+            // on the dialog's thread: pressed in between, both wait for ever. A user's pause lets
+            // the thumbnails finish; here the maker is stopped from another thread first.
+            var view = controls.FirstOrDefault(c => c.GetType().Name == "MWFFileView");
+            object maker = view?.GetType().GetField("thumbCreator", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(view);
+            if (maker != null)
+            {
+                var stopped = System.Threading.Tasks.Task.Run(() => maker.GetType().GetMethod("Stop").Invoke(maker, null));
+                Pump(() => stopped.IsCompleted);
+            }
             controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
