@@ -56,6 +56,8 @@ namespace ScreenShotassistant
         private static extern bool BitBlt( nint hdcDest, int nXDest, int nYDest, int nWidth,int nHeight, nint hdcSrc, int nXSrc, int nYSrc,int dwRop);
         [DllImport("gdi32.dll")]
         private static extern nint CreateDC(string lpszDriver, string lpszDevice,string lpszOutput, nint lpInitData);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteDC(nint hdc);
 
        
         public int brightness;//亮度
@@ -740,6 +742,7 @@ namespace ScreenShotassistant
 
         private void button3_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             // A clone goes to the clipboard, so later filters that draw into the shown bitmap do
             // not change what was copied.
             Clipboard.SetDataObject(pictureBox1.Image.Clone());
@@ -748,6 +751,7 @@ namespace ScreenShotassistant
 
         private void button4_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             Bitmap pic = new Bitmap(pictureBox1.Image);
             saveFileDialog1.Filter = "Bitmap文件(*.bmp)|*.bmp|Jpeg文件(*.jpg)|*.jpg|所有合适文件(*.bmp / *.jpg)|*.bmp / *.jpg";
             // FilterIndex counts from 1, so 2 preselects the jpg entry.
@@ -755,7 +759,8 @@ namespace ScreenShotassistant
             saveFileDialog1.RestoreDirectory = true;
             if (DialogResult.OK == saveFileDialog1.ShowDialog())
             {
-                pic.Save(saveFileDialog1.FileName);
+                // The chosen name's extension sets the format: .bmp writes a bitmap, any other a JPEG.
+                pic.Save(saveFileDialog1.FileName, saveFileDialog1.FileName.EndsWith(".bmp", StringComparison.OrdinalIgnoreCase) ? ImageFormat.Bmp : ImageFormat.Jpeg);
                 // The next save dialog opens with this name as its default.
                 saveFileDialog1.FileName = "shot";
             }
@@ -763,6 +768,7 @@ namespace ScreenShotassistant
 
         private void button5_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             int fwidth = pictureBox1.Width;
             int fheight = pictureBox1.Height;
 
@@ -820,8 +826,10 @@ namespace ScreenShotassistant
             openFileDialog1.FileName = "";
             if (DialogResult.OK == openFileDialog1.ShowDialog())
             {
-                // Image.FromFile keeps the file open for as long as the image is alive.
-                pictureBox1.Image = Image.FromFile(openFileDialog1.FileName, false);
+                // A copy is shown, so the file is closed at once instead of being held open, as
+                // Image.FromFile does, for as long as the image is alive.
+                using (Image file = Image.FromFile(openFileDialog1.FileName, false))
+                    pictureBox1.Image = new Bitmap(file);
                 this.pictureBox2.Image = pictureBox1.Image;
                 // Because the box is AutoSize, its size already matches the loaded image here.
                 this.numericUpDown1.Value = pictureBox1.Width;
@@ -831,19 +839,21 @@ namespace ScreenShotassistant
 
         private void menuItem17_Click_1(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             Bitmap pic = new Bitmap(pictureBox1.Image);
             saveFileDialog1.Filter = "Bitmap文件(*.bmp)|*.bmp|Jpeg文件(*.jpg)|*.jpg|所有合适文件(*.bmp / *.jpg)|*.bmp / *.jpg";
             saveFileDialog1.FilterIndex = 2;
             saveFileDialog1.RestoreDirectory = true;
             if (DialogResult.OK == saveFileDialog1.ShowDialog())
             {
-                pic.Save(saveFileDialog1.FileName);
+                pic.Save(saveFileDialog1.FileName, saveFileDialog1.FileName.EndsWith(".bmp", StringComparison.OrdinalIgnoreCase) ? ImageFormat.Bmp : ImageFormat.Jpeg);
                 saveFileDialog1.FileName = "shot";
             }
         }
 
         private void menuItem7_Click_1(object sender, EventArgs e)
         {//灰度均衡化
+            if (pictureBox1.Image == null) return;
 
             Graphics small = this.CreateGraphics();
             small.Clear(this.BackColor);
@@ -908,6 +918,7 @@ namespace ScreenShotassistant
 
         private void menuItem8_Click_1(object sender, EventArgs e)
         {//边缘检测算法
+            if (pictureBox1.Image == null) return;
             Graphics small = this.CreateGraphics();
             small.Clear(this.BackColor);
             Color a = new Color();
@@ -994,6 +1005,7 @@ namespace ScreenShotassistant
 
         private void menuItem24_Click_1(object sender, EventArgs e)
         {//设置透明度亮度调整
+            if (pictureBox1.Image == null) return;
             Graphics small = this.CreateGraphics();
             small.Clear(this.BackColor);
             Bitmap pic = new Bitmap(pictureBox1.Image);
@@ -1030,6 +1042,8 @@ namespace ScreenShotassistant
             pictureBox1.Image = pic2;
             this.pictureBox2.Image = pictureBox1.Image;
             small.Dispose();
+            gs.Dispose();
+            attr.Dispose();
             f.Dispose();
 
             
@@ -1087,10 +1101,12 @@ namespace ScreenShotassistant
         /// <summary>
         /// Crop state machine: sq is 100 when idle, 0 while waiting for the first corner, and 1
         /// while waiting for the second. Click carries no coordinates, so the corners come from x
-        /// and y as last stored by MouseMove.
+        /// and y as last stored by MouseMove. A second click on the first corner's row or column
+        /// marks no area and is passed over, so the crop waits for another.
         /// </summary>
         private void pictureBox1_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             //左键的事件
             int rw, rh;
             Bitmap tu, full;
@@ -1099,7 +1115,7 @@ namespace ScreenShotassistant
             // The second-click branch must stay above the first-click branch. It resets sq to 100,
             // so the sq == 0 test below cannot fire in the same click. If the order were reversed,
             // one click would set sq to 1 and then also crop.
-            if (sq == 1)//当为剪切第二次点击
+            if (sq == 1 && x != rx1 && y != ry1)//当为剪切第二次点击
             {
                 this.rx2 = x;
                 this.ry2 = y;
@@ -1143,6 +1159,7 @@ namespace ScreenShotassistant
 
         private void menuItem3_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             int height = pictureBox1.Image.Height;
             int width = pictureBox1.Image.Width;
             Bitmap bTemp = new Bitmap(width, height);
@@ -1152,9 +1169,9 @@ namespace ScreenShotassistant
             this.Text = "图象处理中，请耐心等待！谢谢！";
             Color tmpColor;
 
-            for (int x = 1; x < width; x++)
+            for (int x = 0; x < width; x++)
             {
-                for (int y = 1; y < height; y++)
+                for (int y = 0; y < height; y++)
                 {
                     tmpColor = bTemp2.GetPixel(x, y);
                     // The result goes to a separate bitmap, so reads always see the original, e.g.
@@ -1176,6 +1193,7 @@ namespace ScreenShotassistant
 
         private void menuItem4_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             int height = pictureBox1.Image.Height;
             int width = pictureBox1.Image.Width;
             Bitmap bTemp = new Bitmap(width, height);
@@ -1233,6 +1251,7 @@ namespace ScreenShotassistant
 
         private void menuItem5_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
 
             int height = pictureBox1.Image.Height;
             int width = pictureBox1.Image.Width;
@@ -1270,7 +1289,7 @@ namespace ScreenShotassistant
                     gr = gr < 0 ? 0 : gr;
                     b = b > 255 ? 255 : b;
                     b = b < 0 ? 0 : b;
-                    bTemp.SetPixel(x - 1, y - 1, Color.FromArgb(r, gr, b));
+                    bTemp.SetPixel(x, y, Color.FromArgb(r, gr, b));
                 }
                 pictureBox1.Refresh();
                 pictureBox1.Image = (Image)bTemp;
@@ -1285,6 +1304,7 @@ namespace ScreenShotassistant
 
         private void menuItem6_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             int height = pictureBox1.Image.Height;
             int width = pictureBox1.Image.Width;
             Bitmap bTemp = new Bitmap(width, height);
@@ -1319,7 +1339,7 @@ namespace ScreenShotassistant
                     gr = gr < 0 ? 0 : gr;
                     b = b > 255 ? 255 : b;
                     b = b < 0 ? 0 : b;
-                    bTemp.SetPixel(x - 1, y - 1, Color.FromArgb(r, gr, b));
+                    bTemp.SetPixel(x, y, Color.FromArgb(r, gr, b));
                 }
                 pictureBox1.Refresh();
                 pictureBox1.Image = (Image)bTemp;
@@ -1334,6 +1354,7 @@ namespace ScreenShotassistant
 
         private void menuItem9_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             //雾化效果进行处理
             int height = pictureBox1.Image.Height;
             int width = pictureBox1.Image.Width;
@@ -1345,9 +1366,9 @@ namespace ScreenShotassistant
             Color tmpColor;
             Random ran = new Random();
 
-            for (int x = 1; x < width - 1; x++)
+            for (int x = 0; x < width; x++)
             {
-                for (int y = 1; y < height - 1; y++)
+                for (int y = 0; y < height; y++)
                 {
                     //取随机数
                     int dX = ran.Next(123456);
@@ -1371,6 +1392,7 @@ namespace ScreenShotassistant
 
         private void menuItem10_Click(object sender, EventArgs e)
         {
+            if (pictureBox1.Image == null) return;
             Bitmap tu = new Bitmap(pictureBox1.Image);
             progressBar1.Maximum = pictureBox1.Image.Width;
             progressBar1.Value = 0;
@@ -1424,6 +1446,9 @@ namespace ScreenShotassistant
             // while its HDC is held.
             graphics.ReleaseHdc(hTargetDC);
             g.ReleaseHdc(hSrcDC);
+            g.Dispose();
+            graphics.Dispose();
+            DeleteDC(hdc);
             pictureBox1.Image = image;
             this.pictureBox2.Image = pictureBox1.Image;
             this.numericUpDown1.Value = image.Width;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Xunit;
 
@@ -48,8 +49,28 @@ namespace ScreenShotassistant.Tests
                 form.Press(command);
                 answered();
                 using (var saved = new Bitmap(path))
+                {
+                    Assert.Equal(ImageFormat.Bmp, saved.RawFormat);
                     Harness.SamePixels(form.Picture(), saved);
+                }
             }
+
+            string jpg = Harness.TempFile(".jpg");
+            var answeredJpg = Harness.Answer(d => Harness.ChooseFile(d, jpg));
+            form.Press("button4");
+            answeredJpg();
+            using (var saved = new Bitmap(jpg))
+                Assert.Equal(ImageFormat.Jpeg, saved.RawFormat);
+            form.Close();
+        }
+
+        [Fact]
+        public void SaveCopyAndFiltersDoNothingBeforeAPicture()
+        {
+            Form1 form = Harness.Start();
+            foreach (string command in new[] { "button4", "button3", "menuItem3" })
+                form.Press(command);
+            Assert.Null(form.Picture());
             form.Close();
         }
 

@@ -37,10 +37,10 @@ namespace ScreenShotassistant.Tests
             Assert.Equal(Harness.Gray(55).ToArgb(), Apply(form, "menuItem3", Centre(200, 200), 1, 1).ToArgb());
             // 黑白: 0.7, 0.2 and 0.1 of white, each truncated, give 254.
             Assert.Equal(Harness.Gray(254).ToArgb(), Apply(form, "menuItem4", Centre(255, 255), 0, 0).ToArgb());
-            // 柔化: the centre weighs 4 of 16, stored one up and left.
-            Assert.Equal(Harness.Gray(40).ToArgb(), Apply(form, "menuItem5", Centre(160, 0), 0, 0).ToArgb());
-            // 锐化: 9 × 50 − 8 × 40, stored one up and left.
-            Assert.Equal(Harness.Gray(130).ToArgb(), Apply(form, "menuItem6", Centre(50, 40), 0, 0).ToArgb());
+            // 柔化: the centre weighs 4 of 16.
+            Assert.Equal(Harness.Gray(40).ToArgb(), Apply(form, "menuItem5", Centre(160, 0), 1, 1).ToArgb());
+            // 锐化: 9 × 50 − 8 × 40.
+            Assert.Equal(Harness.Gray(130).ToArgb(), Apply(form, "menuItem6", Centre(50, 40), 1, 1).ToArgb());
             // 雾化: a pixel takes the colour of itself or of a neighbour down and right, clamped.
             var fog = Harness.Pixels(3, 3, (x, y) => Harness.Gray(x == 2 && y == 2 ? 90 : x == 1 && y == 1 ? 60 : 10));
             Assert.Contains(Apply(form, "menuItem9", fog, 1, 1).R, new[] { 60, 90 }.Select(v => (byte)v));

@@ -32,6 +32,8 @@ namespace ScreenShotassistant.Tests
                 form.Open(source);
                 form.Press("button2");
                 form.ClickOnPicture(corners[0].X, corners[0].Y);
+                // A click again on the first corner marks no area and is passed over.
+                form.ClickOnPicture(corners[0].X, corners[0].Y);
                 form.ClickOnPicture(corners[1].X, corners[1].Y);
 
                 var crop = (Bitmap)form.Picture();
