@@ -53,11 +53,11 @@ namespace ScreenShotassistant
         private Label label6;
         
         [DllImport("gdi32.dll")]
-        private static extern bool BitBlt( nint hdcDest, int nXDest, int nYDest, int nWidth,int nHeight, nint hdcSrc, int nXSrc, int nYSrc,int dwRop);
+        private static extern bool BitBlt( IntPtr hdcDest, int nXDest, int nYDest, int nWidth,int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc,int dwRop);
         [DllImport("gdi32.dll")]
-        private static extern nint CreateDC(string lpszDriver, string lpszDevice,string lpszOutput, nint lpInitData);
+        private static extern IntPtr CreateDC(string lpszDriver, string lpszDevice,string lpszOutput, IntPtr lpInitData);
         [DllImport("gdi32.dll")]
-        private static extern bool DeleteDC(nint hdc);
+        private static extern bool DeleteDC(IntPtr hdc);
 
        
         public int brightness;//亮度
@@ -1427,18 +1427,18 @@ namespace ScreenShotassistant
             this.Text = "魔幻屏幕捕捉 V1";
         }
 
-        unsafe private void timer2_Tick(object sender, EventArgs e)
+        private void timer2_Tick(object sender, EventArgs e)
         {
             // The display DC gives access to the screen contents. The copy covers the primary
             // screen's width and height starting at (0,0).
-            System.IntPtr hdc = CreateDC("DISPLAY", (string)null, (string)null, System.IntPtr.Zero);
+            IntPtr hdc = CreateDC("DISPLAY", null, null, IntPtr.Zero);
             Graphics graphics = Graphics.FromHdc(hdc);
             Bitmap image = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, graphics);
             Graphics g = Graphics.FromImage(image);
             // Despite the names, hTargetDC is the display and serves as the BitBlt source, while
             // hSrcDC belongs to the bitmap and receives the pixels.
-            nint hTargetDC = graphics.GetHdc();
-            nint hSrcDC = g.GetHdc();
+            IntPtr hTargetDC = graphics.GetHdc();
+            IntPtr hSrcDC = g.GetHdc();
             //要注意的是BitBlt操作的图象是设备相关的（与硬件设备和图形设备接口有关）
             BitBlt(hSrcDC, 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height,
             hTargetDC, 0, 0, (int)0x00CC0020);
