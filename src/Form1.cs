@@ -1435,17 +1435,16 @@ namespace ScreenShotassistant
             Graphics graphics = Graphics.FromHdc(hdc);
             Bitmap image = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, graphics);
             Graphics g = Graphics.FromImage(image);
-            // Despite the names, hTargetDC is the display and serves as the BitBlt source, while
-            // hSrcDC belongs to the bitmap and receives the pixels.
-            IntPtr hTargetDC = graphics.GetHdc();
-            IntPtr hSrcDC = g.GetHdc();
+            // BitBlt copies from hScreenDC, the display, into hBitmapDC, the bitmap's.
+            IntPtr hScreenDC = graphics.GetHdc();
+            IntPtr hBitmapDC = g.GetHdc();
             //要注意的是BitBlt操作的图象是设备相关的（与硬件设备和图形设备接口有关）
-            BitBlt(hSrcDC, 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height,
-            hTargetDC, 0, 0, (int)0x00CC0020);
+            BitBlt(hBitmapDC, 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height,
+            hScreenDC, 0, 0, (int)0x00CC0020);
             // Both HDCs are released before the bitmap is shown, because a Graphics cannot draw
             // while its HDC is held.
-            graphics.ReleaseHdc(hTargetDC);
-            g.ReleaseHdc(hSrcDC);
+            graphics.ReleaseHdc(hScreenDC);
+            g.ReleaseHdc(hBitmapDC);
             g.Dispose();
             graphics.Dispose();
             DeleteDC(hdc);
