@@ -1183,7 +1183,7 @@ namespace ScreenShotassistant
 
                 }
                 pictureBox1.Refresh();
-                pictureBox1.Image = (Image)bTemp;
+                pictureBox1.Image = bTemp;
                 this.pictureBox2.Image = pictureBox1.Image;
                 progressBar1.Value += 1;
             }
@@ -1239,7 +1239,7 @@ namespace ScreenShotassistant
 
                 }
                 pictureBox1.Refresh();
-                pictureBox1.Image = (Image)bTemp;
+                pictureBox1.Image = bTemp;
                 this.pictureBox2.Image = pictureBox1.Image;
                 progressBar1.Value += 1;
 
@@ -1292,7 +1292,7 @@ namespace ScreenShotassistant
                     bTemp.SetPixel(x, y, Color.FromArgb(r, gr, b));
                 }
                 pictureBox1.Refresh();
-                pictureBox1.Image = (Image)bTemp;
+                pictureBox1.Image = bTemp;
                 this.pictureBox2.Image = pictureBox1.Image;
                 progressBar1.Value += 1;
 
@@ -1342,7 +1342,7 @@ namespace ScreenShotassistant
                     bTemp.SetPixel(x, y, Color.FromArgb(r, gr, b));
                 }
                 pictureBox1.Refresh();
-                pictureBox1.Image = (Image)bTemp;
+                pictureBox1.Image = bTemp;
                 pictureBox1.Refresh();
                 this.pictureBox2.Image = pictureBox1.Image;
                 progressBar1.Value += 1;
@@ -1380,7 +1380,7 @@ namespace ScreenShotassistant
                     bTemp.SetPixel(x, y, tmpColor);
                 }
                 pictureBox1.Refresh();
-                pictureBox1.Image = (Image)bTemp;
+                pictureBox1.Image = bTemp;
                 this.pictureBox2.Image = pictureBox1.Image;
                 progressBar1.Value += 1;
 
@@ -1433,14 +1433,14 @@ namespace ScreenShotassistant
             // screen's width and height starting at (0,0).
             IntPtr hdc = CreateDC("DISPLAY", null, null, IntPtr.Zero);
             Graphics graphics = Graphics.FromHdc(hdc);
-            Bitmap image = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, graphics);
+            Bitmap image = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height, graphics);
             Graphics g = Graphics.FromImage(image);
             // BitBlt copies from hScreenDC, the display, into hBitmapDC, the bitmap's.
             IntPtr hScreenDC = graphics.GetHdc();
             IntPtr hBitmapDC = g.GetHdc();
             //要注意的是BitBlt操作的图象是设备相关的（与硬件设备和图形设备接口有关）
-            BitBlt(hBitmapDC, 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height,
-            hScreenDC, 0, 0, (int)0x00CC0020);
+            BitBlt(hBitmapDC, 0, 0, Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height,
+            hScreenDC, 0, 0, (int)CopyPixelOperation.SourceCopy);
             // Both HDCs are released before the bitmap is shown, because a Graphics cannot draw
             // while its HDC is held.
             graphics.ReleaseHdc(hScreenDC);
