@@ -1147,7 +1147,6 @@ namespace ScreenShotassistant
             }
             if (sq == 0)//当为剪切第一次点击
             {
-                tu = (Bitmap)pictureBox1.Image;//保存原来的图片
                 this.label6.Text = "第一点为：" + "(" + x.ToString() + "," + y.ToString() + ")";
                 sq = 1;//下一次点材质时归属于第二点
                 this.rx1 = x;
