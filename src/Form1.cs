@@ -875,21 +875,21 @@ namespace ScreenShotassistant
             // 255 sum to 2295 and divide back to 255. The loops start at 1 and stop one short of
             // each edge so all nine neighbours exist. Because results are written into the bitmap
             // being read, the left and upper neighbours are already averaged.
-            for (int y = 1; y < pictureBox1.Image.Width - 1; y++)//x不能为下边
+            for (int x = 1; x < pictureBox1.Image.Width - 1; x++)//x不能为下边
             {
                 for (int j = 1; j < pictureBox1.Image.Height - 1; j++)//y也不能为右面
                 {
-                    a = pic.GetPixel(y - 1, j - 1);
-                    b = pic.GetPixel(y, j - 1);
-                    c = pic.GetPixel(y + 1, j - 1);
+                    a = pic.GetPixel(x - 1, j - 1);
+                    b = pic.GetPixel(x, j - 1);
+                    c = pic.GetPixel(x + 1, j - 1);
 
-                    d = pic.GetPixel(y - 1, j);
-                    center = pic.GetPixel(y, j);
-                    f = pic.GetPixel(y + 1, j);
+                    d = pic.GetPixel(x - 1, j);
+                    center = pic.GetPixel(x, j);
+                    f = pic.GetPixel(x + 1, j);
 
-                    g = pic.GetPixel(y - 1, j + 1);
-                    h = pic.GetPixel(y, j + 1);
-                    i = pic.GetPixel(y + 1, j + 1);
+                    g = pic.GetPixel(x - 1, j + 1);
+                    h = pic.GetPixel(x, j + 1);
+                    i = pic.GetPixel(x + 1, j + 1);
                     Int32 huidu = Math.Abs((a.R + b.R + c.R + d.R + center.R + f.R + g.R + h.R + i.R) / 9);
                     if (huidu < 0) huidu = 0;
                     if (huidu > 255) huidu = 255;
@@ -900,7 +900,7 @@ namespace ScreenShotassistant
                     if (huidu2 < 0) huidu2 = 0;
                     if (huidu2 > 255) huidu2 = 255;
                     Color jm = Color.FromArgb(huidu, huidu1, huidu2);
-                    pic.SetPixel(y, j, jm);
+                    pic.SetPixel(x, j, jm);
                 }
                 // The bitmap is reassigned and repainted after every column so the picture and
                 // preview update as the filter runs. The progress bar counts columns against
