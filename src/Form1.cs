@@ -1109,7 +1109,7 @@ namespace ScreenShotassistant
             if (pictureBox1.Image == null) return;
             //左键的事件
             int rw, rh;
-            Bitmap tu, full;
+            Bitmap tu, cropped;
             Graphics gs;
             Rectangle rec;
             // The second-click branch must stay above the first-click branch. It resets sq to 100,
@@ -1124,14 +1124,14 @@ namespace ScreenShotassistant
                 this.label7.Text = "第二点为：" + "(" + x.ToString() + "," + y.ToString() + ")";
                 sq = 100;
                 tu = (Bitmap)this.pictureBox1.Image;
-                full = new Bitmap(rw, rh);
-                gs = Graphics.FromImage(full);
+                cropped = new Bitmap(rw, rh);
+                gs = Graphics.FromImage(cropped);
                 gs.Clear(this.BackColor);
                 // The rectangle is anchored at the smaller x and y of the two corners and extends
                 // right and down by the absolute distances, so either corner order marks it.
                 rec = new Rectangle(Math.Min(rx1, rx2), Math.Min(ry1, ry2), rw, rh);
-                gs.DrawImage(tu, new Rectangle(0, 0, full.Width, full.Height), rec, GraphicsUnit.Pixel);
-                this.pictureBox1.Image = full;
+                gs.DrawImage(tu, new Rectangle(0, 0, cropped.Width, cropped.Height), rec, GraphicsUnit.Pixel);
+                this.pictureBox1.Image = cropped;
                 this.pictureBox2.Image = pictureBox1.Image;
                 this.recl.Visible = false;
                 this.rec = false;
