@@ -1111,7 +1111,7 @@ namespace ScreenShotassistant
             int rw, rh;
             Bitmap tu, cropped;
             Graphics gs;
-            Rectangle rec;
+            Rectangle area;
             // The second-click branch must stay above the first-click branch. It resets sq to 100,
             // so the sq == 0 test below cannot fire in the same click. If the order were reversed,
             // one click would set sq to 1 and then also crop.
@@ -1129,8 +1129,8 @@ namespace ScreenShotassistant
                 gs.Clear(this.BackColor);
                 // The rectangle is anchored at the smaller x and y of the two corners and extends
                 // right and down by the absolute distances, so either corner order marks it.
-                rec = new Rectangle(Math.Min(rx1, rx2), Math.Min(ry1, ry2), rw, rh);
-                gs.DrawImage(tu, new Rectangle(0, 0, cropped.Width, cropped.Height), rec, GraphicsUnit.Pixel);
+                area = new Rectangle(Math.Min(rx1, rx2), Math.Min(ry1, ry2), rw, rh);
+                gs.DrawImage(tu, new Rectangle(0, 0, cropped.Width, cropped.Height), area, GraphicsUnit.Pixel);
                 this.pictureBox1.Image = cropped;
                 this.pictureBox2.Image = pictureBox1.Image;
                 this.recl.Visible = false;
